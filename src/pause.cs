@@ -1,6 +1,5 @@
 using UnityEngine;
 
-public enum statuss{Resume,Pause,Mainmenu,Next,Next_half,Replay}
 /// <summary>
 /// One instance per pause-screen button. btn picks the action ActionUp runs.
 /// </summary>
