@@ -68,7 +68,7 @@ namespace UnityEngine
         /// </summary>
         public void SendMessage(string methodName)
         {
-            foreach (Component component in components.ToArray())
+            foreach (Component component in components)
             {
                 MethodInfo method = component.GetType().GetMethod(methodName,
                     BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
@@ -93,8 +93,6 @@ namespace UnityEngine
         public AudioSource audio { get { return gameObject.GetComponent<AudioSource>(); } }
 
         public GUITexture guiTexture { get { return gameObject.GetComponent<GUITexture>(); } }
-
-        public Animation animation { get { return gameObject.animation; } }
     }
 
     public class Behaviour : Component
