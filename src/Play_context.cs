@@ -75,16 +75,19 @@ public class play_Match : MonoBehaviour
         {
             t1 = UnityEngine.Random.Range(0,8);
         }
-        // t2 to t4 start at 0 and are only redrawn while they clash with the player or an earlier
-        // pick.
+        // t2 to t4 are drawn the same way, and redrawn while they clash with the player or an
+        // earlier pick.
+        t2 = UnityEngine.Random.Range(0,8);
         while (flag_player_no == t2 || t2 == t1)
         {
             t2 = UnityEngine.Random.Range(0,8);
         }
+        t3 = UnityEngine.Random.Range(0,8);
         while (flag_player_no == t3 || t3 == t1 || t3 == t2)
         {
             t3 = UnityEngine.Random.Range(0,8);
         }
+        t4 = UnityEngine.Random.Range(0,8);
         while (flag_player_no == t4 || t4 == t1 || t4 == t2 || t4 == t3)
         {
             t4 = UnityEngine.Random.Range(0,8);

@@ -114,7 +114,8 @@ public class mainmenu : MonoBehaviour {
 		{
 			case Status.Quick_Match:
                 Debug.Log("dalsavo");
-                ads.SendMessage("ShowAd");
+                if (ads)
+                    ads.SendMessage("ShowAd");
 				PlayerPrefs.SetInt ("is_Quickmatch",1);
 				is_btn_press = true;
 				yield return new WaitForSeconds(1.3f);
@@ -164,7 +165,6 @@ public class mainmenu : MonoBehaviour {
 				}
 				else
 				{
-                    GameObject.Find("admob").SendMessage("ShowInterstitial");
 					Application.LoadLevel("tounament_2");
 				}
 				break;

@@ -93,7 +93,8 @@ public class pause : MonoBehaviour
                 // restarts when the scene reloads.
                 if((count%2)==0)
                 {
-                    ads.SendMessage("ShowAd");
+                    if (ads)
+                        ads.SendMessage("ShowAd");
                 }
                 count++;
                 // An unset is_game_over reads as 0, so pausing is allowed. Any other value skips

@@ -51,8 +51,7 @@ public class quit : MonoBehaviour
 
     public virtual void Update()
     {
-        // Looked up every frame until an object named "Ads" exists. The No action and OnMouseUp
-        // both send to it.
+        // Looked up every frame until an object named "Ads" exists. The No action sends to it.
         if (null == ads)
         {
             ads = GameObject.Find("Ads");
@@ -112,8 +111,6 @@ public class quit : MonoBehaviour
         {
             ActionUp();
         }
-        // Sent on every mouse release, Android included, not only when ActionUp runs.
-        ads.SendMessage("ShowAd");
         Debug.Log("dalsavo click yaha unity ad lga skty hy");
     }
 
@@ -131,7 +128,10 @@ public class quit : MonoBehaviour
             if (_switch2 == btns.No)
             {
                 {
-                    ads.SendMessage("ShowAd");
+                    if (null != ads)
+                    {
+                        ads.SendMessage("ShowAd");
+                    }
                     Application.LoadLevel("mainmenu");
                 }
             }

@@ -191,6 +191,7 @@ public class JobTests
     [Fact]
     public void Group_draw_picks_four_different_opponents_never_the_players_team()
     {
+        int groupsWithTeam0 = 0;
         for (int draw = 0; draw < 40; draw++)
         {
             int player = draw % 8;
@@ -201,10 +202,14 @@ public class JobTests
             Assert.Equal(4, group.Distinct().Count());
             Assert.All(group, team => Assert.InRange(team, 0, 7));
             Assert.DoesNotContain(player, group);
+            if (group.Contains(0))
+                groupsWithTeam0++;
             Assert.Equal(1, PlayerPrefs.GetInt("is_tounament_team_set"));
             Assert.Equal(0, PlayerPrefs.GetInt("tounament_status"));
             Assert.Equal("tounament_2", Application.loadedLevelName);
         }
+        // Team 0 is drawn like any other, not into every group it may join (35 of the 40).
+        Assert.True(groupsWithTeam0 < 35);
     }
 
     // Job 14
@@ -281,15 +286,31 @@ public class JobTests
 
     // Job 17
     [Theory]
-    [InlineData("Yes", true, null, 1)]
-    [InlineData("No", false, "mainmenu", 2)]
-    [InlineData("Exit", false, "mainmenu", 1)]
-    public void Quit_dialog_buttons_quit_or_return_and_every_release_shows_an_ad(string button, bool quits, string level, int adsShown)
+    [InlineData("Yes", true, null, 0)]
+    [InlineData("No", false, "mainmenu", 1)]
+    [InlineData("Exit", false, "mainmenu", 0)]
+    public void Quit_dialog_buttons_quit_or_return_and_only_no_shows_an_ad(string button, bool quits, string level, int adsShown)
     {
         Program.Press("quit." + button, false);
         Assert.Equal(quits, Application.quitRequested);
         Assert.Equal(level, Application.loadedLevelName);
         Assert.Equal(adsShown, Ads.shown);
+    }
+
+    [Theory]
+    [InlineData("quit.No", "mainmenu", 1f)]
+    [InlineData("mainmenu.Quick_Match", "Quickplay", 1f)]
+    [InlineData("pause.Pause", null, 0f)]
+    public void Ad_buttons_still_act_when_no_Ads_object_was_found(string token, string level, float timeScale)
+    {
+        string[] names = token.Split('.');
+        GameObject button = Program.Build(names[0], names[1], false).gameObject;
+        GameObject.Find("Ads").name = "not Ads";
+        button.SendMessage("Start");
+        button.SendMessage("Update");
+        button.SendMessage("OnMouseUp");
+        Assert.Equal(level, Application.loadedLevelName);
+        Assert.Equal(timeScale, Time.timeScale);
     }
 
     // Job 18
