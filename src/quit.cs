@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using System.Runtime.CompilerServices;
-using Boo;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable()]
 public enum btns
