@@ -88,11 +88,11 @@ public class play_Match : MonoBehaviour
         {
             t4 = UnityEngine.Random.Range(0,8);
         }
-        Debug.Log(((((((((("  p1=" + t1) + "  p2=") + t2) + "  p3=") + t3) + "  p4=") + t4) + "  ") + flag_player_no));
-        PlayerPrefs.SetInt(("group_t_" + 0), t1);
-        PlayerPrefs.SetInt(("group_t_" + 1), t2);
-        PlayerPrefs.SetInt(("group_t_" + 2), t3);
-        PlayerPrefs.SetInt(("group_t_" + 3), t4);
+        Debug.Log("  p1=" + t1 + "  p2=" + t2 + "  p3=" + t3 + "  p4=" + t4 + "  " + flag_player_no);
+        PlayerPrefs.SetInt("group_t_0", t1);
+        PlayerPrefs.SetInt("group_t_1", t2);
+        PlayerPrefs.SetInt("group_t_2", t3);
+        PlayerPrefs.SetInt("group_t_3", t4);
         // Marks the group as drawn and sets tournament progress back to 0.
         PlayerPrefs.SetInt("is_tounament_team_set", 1);
         PlayerPrefs.SetInt("tounament_status", 0);
@@ -176,74 +176,61 @@ public class play_Match : MonoBehaviour
 
     public virtual void ActionUp()
     {
-        Statuss _switch1 = this.btn;
-        if (_switch1 == Statuss.Play_quick_match)
+        if (btn == Statuss.Play_quick_match)
         {
-            {
-                // LoadLevel takes effect after the current frame, so the PlayerPrefs written after
-                // it still apply in the loaded scene.
-                Loaing_window.active = true;
-                Application.LoadLevel("LoadingScene5");
-                PlayerPrefs.SetInt("is_match_start", 1);
-            }
+            // LoadLevel takes effect after the current frame, so the PlayerPrefs written after
+            // it still apply in the loaded scene.
+            Loaing_window.active = true;
+            Application.LoadLevel("LoadingScene5");
+            PlayerPrefs.SetInt("is_match_start", 1);
         }
         else
         {
-            if (_switch1 == Statuss.Play_Status)
+            if (btn == Statuss.Play_Status)
             {
-                {
-                    set_tounament();
-                    Loaing_window.active = true;
-                    Application.LoadLevel("tounament_2");
-                }
+                set_tounament();
+                Loaing_window.active = true;
+                Application.LoadLevel("tounament_2");
             }
             else
             {
-                if (_switch1 == Statuss.Play_Tmatch)
+                if (btn == Statuss.Play_Tmatch)
                 {
-                    {
-                        GameObject.Find("admob").SendMessage("ShowInterstitial");
-                        Loaing_window.active = true;
-                        // is_tournament is 2 for this button and 0 for the next one.
-                        PlayerPrefs.SetInt("is_tournament", 2);
-                        PlayerPrefs.SetInt("is_match_start", 1);
-                        Application.LoadLevel("LoadingScene5");
-                    }
+                    GameObject.Find("admob").SendMessage("ShowInterstitial");
+                    Loaing_window.active = true;
+                    // is_tournament is 2 for this button and 0 for the next one.
+                    PlayerPrefs.SetInt("is_tournament", 2);
+                    PlayerPrefs.SetInt("is_match_start", 1);
+                    Application.LoadLevel("LoadingScene5");
                 }
                 else
                 {
-                    if (_switch1 == Statuss.Play_Qmatch)
+                    if (btn == Statuss.Play_Qmatch)
                     {
-                        {
-                            GameObject.Find("admob").SendMessage("ShowInterstitial");
-                            Loaing_window.active = true;
-                            PlayerPrefs.SetInt("is_tournament", 0);
-                            PlayerPrefs.SetInt("is_match_start", 1);
-                            Application.LoadLevel("LoadingScene5");
-                        }
+                        GameObject.Find("admob").SendMessage("ShowInterstitial");
+                        Loaing_window.active = true;
+                        PlayerPrefs.SetInt("is_tournament", 0);
+                        PlayerPrefs.SetInt("is_match_start", 1);
+                        Application.LoadLevel("LoadingScene5");
                     }
                     else
                     {
-                        if (_switch1 == Statuss.Back)
+                        if (btn == Statuss.Back)
                         {
-                            {
-                                GameObject.Find("admob").SendMessage("ShowInterstitial");
-                                Loaing_window.active = true;
-                                Application.LoadLevel("mainmenu");
-                            }
+                            GameObject.Find("admob").SendMessage("ShowInterstitial");
+                            Loaing_window.active = true;
+                            Application.LoadLevel("mainmenu");
                         }
                         else
                         {
-                            if (_switch1 == Statuss.New_tounament)
+                            if (btn == Statuss.New_tounament)
                             {
-                                {
-                                    GameObject.Find("admob").SendMessage("ShowInterstitial");
-                                    // Clearing the team-set flag and the progress starts the
-                                    // tournament over.
-                                    PlayerPrefs.SetInt("is_tounament_team_set", 0);
-                                    PlayerPrefs.SetInt("tounament_status", 0);
-                                    Application.LoadLevel("tounament_1");
-                                }
+                                GameObject.Find("admob").SendMessage("ShowInterstitial");
+                                // Clearing the team-set flag and the progress starts the
+                                // tournament over.
+                                PlayerPrefs.SetInt("is_tounament_team_set", 0);
+                                PlayerPrefs.SetInt("tounament_status", 0);
+                                Application.LoadLevel("tounament_1");
                             }
                         }
                     }

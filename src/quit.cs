@@ -112,33 +112,26 @@ public class quit : MonoBehaviour
 
     public virtual void ActionUp()
     {
-        btns _switch2 = this.btn;
-        if (_switch2 == btns.Yes)
+        if (btn == btns.Yes)
         {
-            {
-                Application.Quit();
-            }
+            Application.Quit();
         }
         else
         {
-            if (_switch2 == btns.No)
+            if (btn == btns.No)
             {
+                if (null != ads)
                 {
-                    if (null != ads)
-                    {
-                        ads.SendMessage("ShowAd");
-                    }
-                    Application.LoadLevel("mainmenu");
+                    ads.SendMessage("ShowAd");
                 }
+                Application.LoadLevel("mainmenu");
             }
             else
             {
-                if (_switch2 == btns.Exit)
+                if (btn == btns.Exit)
                 {
-                    {
-                        Debug.Log("dalsavo ad exit");
-                        Application.LoadLevel("mainmenu");
-                    }
+                    Debug.Log("dalsavo ad exit");
+                    Application.LoadLevel("mainmenu");
                 }
             }
         }
