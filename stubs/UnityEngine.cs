@@ -31,8 +31,6 @@ namespace UnityEngine
             scene.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
-
         public Animation animation { get { return GetComponent<Animation>(); } }
 
         public T AddComponent<T>() where T : Component, new()
