@@ -105,7 +105,6 @@ public class pause : MonoBehaviour
                     // Update still runs at timeScale 0, so touch buttons on the window keep
                     // working.
                     Time.timeScale = 0; 
-                    window_owned.active = true;
                 }
                 break;
             case statuss.Mainmenu:
