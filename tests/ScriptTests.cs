@@ -1,4 +1,4 @@
-// One short test a job of ../shared/PLAN.md, through the scripts of src/ as the example joins them.
+// Tests of the scripts of src/, joined as the example joins them.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,7 +6,7 @@ using Xunit;
 // PlayerPrefs, the scene, Input, Application, Time and the scripts' statics are shared.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
     static readonly Vector2 offButton = new Vector2(500, 500);
 
@@ -14,13 +14,12 @@ public class JobTests
 
     static AdsStandIn Ads { get { return GameObject.Find("Ads").GetComponent<AdsStandIn>(); } }
 
-    public JobTests()
+    public ScriptTests()
     {
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
     }
 
-    // Job 1
     [Fact]
     public void Splash_loads_the_main_menu()
     {
@@ -28,7 +27,6 @@ public class JobTests
         Assert.Equal("mainmenu", Application.loadedLevelName);
     }
 
-    // Job 2
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
@@ -46,7 +44,6 @@ public class JobTests
         Assert.Equal(saved ? 0 : 1, PlayerPrefs.GetInt("sound"));
     }
 
-    // Job 3
     [Fact]
     public void Quick_match_shows_an_ad_animates_the_menu_out_and_loads_quickplay()
     {
@@ -59,7 +56,6 @@ public class JobTests
         Assert.Equal("Quickplay", Application.loadedLevelName);
     }
 
-    // Job 4
     [Fact]
     public void Play_quick_match_shows_an_interstitial_and_loads_the_match()
     {
@@ -73,7 +69,6 @@ public class JobTests
         Assert.Equal(1, PlayerPrefs.GetInt("is_Quickmatch"));
     }
 
-    // Job 5
     [Theory]
     [InlineData("Tournament", 0, "tounament_1")]
     [InlineData("Tournament", 1, "tounament_2")]
@@ -89,7 +84,6 @@ public class JobTests
         Assert.True(menu.Loaing_window.active);
     }
 
-    // Job 6
     [Theory]
     [InlineData("Back", "mainmenu")]
     [InlineData("New_tounament", "shop_football")]
@@ -101,7 +95,6 @@ public class JobTests
         Assert.True(menu.Loaing_window.active);
     }
 
-    // Job 7
     [Theory]
     [InlineData("Rating")]
     [InlineData("MoreGames")]
@@ -115,7 +108,6 @@ public class JobTests
         Assert.False(mainmenu.is_btn_press);
     }
 
-    // Job 8
     [Fact]
     public void Helps_shows_the_help_window()
     {
@@ -123,7 +115,6 @@ public class JobTests
         Assert.True(menu.Help_window.active);
     }
 
-    // Job 9
     [Fact]
     public void Escape_on_the_rating_button_loads_quit()
     {
@@ -131,7 +122,6 @@ public class JobTests
         Assert.Equal("Quit", Application.loadedLevelName);
     }
 
-    // Job 10
     [Theory]
     [InlineData("mainmenu", 1)]
     [InlineData("mainmenu", 0)]
@@ -160,7 +150,6 @@ public class JobTests
         Assert.Equal("normal_texture", button.guiTexture.texture.name);
     }
 
-    // Job 11
     [Fact]
     public void Press_lock_ignores_mouse_clicks_until_reset_but_not_touches()
     {
@@ -175,7 +164,6 @@ public class JobTests
         Assert.Equal(3, Ads.shown);
     }
 
-    // Job 12
     [Theory]
     [InlineData(true, "Quickplay", 1)]
     [InlineData(false, null, 0)]
@@ -187,7 +175,6 @@ public class JobTests
         Assert.Equal(adsShown, Ads.shown);
     }
 
-    // Job 13
     [Fact]
     public void Group_draw_picks_four_different_opponents_never_the_players_team()
     {
@@ -212,7 +199,6 @@ public class JobTests
         Assert.True(groupsWithTeam0 < 35);
     }
 
-    // Job 14
     [Theory]
     [InlineData("Play_quick_match", "LoadingScene5", "is_match_start", 1)]
     [InlineData("Play_Tmatch", "LoadingScene5", "is_tournament", 2)]
@@ -238,7 +224,6 @@ public class JobTests
         Assert.Equal(quits, Application.quitRequested);
     }
 
-    // Job 15
     [Fact]
     public void Pause_shows_an_ad_every_other_time_and_resume_restores_time()
     {
@@ -263,7 +248,6 @@ public class JobTests
         Assert.False(pausing.window_owned.active);
     }
 
-    // Job 16
     [Theory]
     [InlineData("Mainmenu", 0, "mainmenu")]
     [InlineData("Next", 0, "tounament_2")]
@@ -284,7 +268,6 @@ public class JobTests
         Assert.Equal(button == "Next_half" ? 0 : 1, PlayerPrefs.GetInt("is_game_over"));
     }
 
-    // Job 17
     [Theory]
     [InlineData("Yes", true, null, 0)]
     [InlineData("No", false, "mainmenu", 1)]
@@ -313,7 +296,6 @@ public class JobTests
         Assert.Equal(timeScale, Time.timeScale);
     }
 
-    // Job 18
     [Theory]
     [InlineData("cancel")]
     [InlineData("cancel:escape")]
@@ -323,7 +305,6 @@ public class JobTests
         Assert.False(GameObject.Find("obj").active);
     }
 
-    // Job 19
     [Fact]
     public void Deactivate1_steps_count_and_shows_the_second_popup_at_0_and_the_first_at_2()
     {
@@ -339,7 +320,6 @@ public class JobTests
         }
     }
 
-    // Job 20
     [Theory]
     [InlineData("download", "com.games.sniper.oops.modern")]
     [InlineData("download1", "com.mitatra.jungle.sniper.hunting")]
@@ -354,7 +334,6 @@ public class JobTests
         Assert.Equal(0, PlayerPrefs.GetInt("count"));
     }
 
-    // Job 21
     [Fact]
     public void Tounament_set_does_nothing()
     {
